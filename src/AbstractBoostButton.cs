@@ -66,6 +66,7 @@ public abstract class AbstractBoostButton : MonoBehaviour,
 
         boostButton.onClick.AddListener(onButtonClicked);
         noAds.onClick.AddListener(onNoAdsClicked);
+        info.onClick.AddListener(onInfoClicked);
 
         // The icon stays hidden until unlock() shows it.
         icon.gameObject.SetActive(false);

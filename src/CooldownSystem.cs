@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using Entitas;
+using UnityEngine;
+
+// Counts cooldowns down by one per second of game time; an autoDestroy one ends its entity at 0.
+public sealed class CooldownSystem : IExecuteSystem, ICleanupSystem {
+
+    readonly IGroup<GameStateEntity> _group;
+    readonly List<GameStateEntity> _buffer = new List<GameStateEntity>();
+    readonly Dictionary<GameStateEntity, float> _elapsed = new Dictionary<GameStateEntity, float>();
+
+    public CooldownSystem(Contexts contexts) {
+        _group = contexts.gameState.GetGroup(GameStateMatcher.Cooldown);
+    }
+
+    public void Execute() {
+        foreach (var e in _group.GetEntities(_buffer)) {
+            var cooldown = e.cooldown;
+            float elapsed;
+            _elapsed.TryGetValue(e, out elapsed);
+            _elapsed[e] = elapsed + Time.deltaTime;
+            if (_elapsed[e] >= 1 && cooldown.value > 0) {
+                _elapsed[e] -= 1;
+                e.ReplaceCooldown(cooldown.value - 1, cooldown.startValue, cooldown.autoDestroy);
+            }
+        }
+    }
+
+    public void Cleanup() {
+        foreach (var e in _group.GetEntities(_buffer)) {
+            if (e.cooldown.value <= 0 && e.cooldown.autoDestroy) {
+                _elapsed.Remove(e);
+                e.Destroy();
+            }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+public class FlexibleUIButton : UnityEngine.UI.Button { }
