@@ -18,11 +18,12 @@ public sealed class CooldownSystem : IExecuteSystem, ICleanupSystem {
             var cooldown = e.cooldown;
             float elapsed;
             _elapsed.TryGetValue(e, out elapsed);
-            _elapsed[e] = elapsed + Time.deltaTime;
-            if (_elapsed[e] >= 1 && cooldown.value > 0) {
-                _elapsed[e] -= 1;
+            elapsed += Time.deltaTime;
+            if (elapsed >= 1 && cooldown.value > 0) {
+                elapsed -= 1;
                 e.ReplaceCooldown(cooldown.value - 1, cooldown.startValue, cooldown.autoDestroy);
             }
+            _elapsed[e] = elapsed;
         }
     }
 
