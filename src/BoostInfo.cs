@@ -20,6 +20,7 @@ public class BoostInfo : MonoBehaviour {
 	}
 
     void OnDisable() {
+        themeService.OnThemeChanged -= onThemeChanged;
         reset();
     }
 
@@ -38,7 +39,7 @@ public class BoostInfo : MonoBehaviour {
             .SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutExpo).Play();
 
         themeService.OnThemeChanged += onThemeChanged;
-        // Subscribed on every enable and never removed in this class.
+        // Subscribed on every enable and removed again in OnDisable.
         onThemeChanged(themeService.currentTheme);
     }
 

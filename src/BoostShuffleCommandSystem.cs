@@ -76,7 +76,7 @@ public sealed class BoostShuffleCommandSystem : ReactiveSystem<CommandEntity> {
         for (int i = 0; i < pieces.Count; i++) {
             possiblePositions.Add(new Vector2Int(
                 i % boardWidth,
-                i / boardHeight));
+                i / boardWidth));
         }
 
         // Side of the square block; 7 pieces give ceil(sqrt 7) = 3, a 3x3 area starting one cell
@@ -122,7 +122,7 @@ public sealed class BoostShuffleCommandSystem : ReactiveSystem<CommandEntity> {
     void snakeShuffle(GameEntity[] orderedPieces) {
         for (int i = 0; i < orderedPieces.Length; i++) {
             var entity = orderedPieces[i];
-            var y = i / configService.gameConfig.boardHeight;
+            var y = i / configService.gameConfig.boardWidth;
             var x = i % configService.gameConfig.boardWidth;
             if (y % 2 != 0) {
                 x = configService.gameConfig.boardWidth - 1 - x;

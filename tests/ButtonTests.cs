@@ -122,6 +122,8 @@ public class ButtonTests : GameTest {
         button.info.gameObject.SetActive(false);
         Program.Run("wait 0.4");
         Assert.Equal(AppServices.themeService.currentTheme.uiAccentColor, Program.hint.arrow.color);
+        AppServices.themeService.currentTheme = new DefaultTheme { uiAccentColor = Color.clear };
+        Assert.NotEqual(Color.clear, Program.hint.arrow.color);
     }
 
     [Fact]

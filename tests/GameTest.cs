@@ -14,6 +14,7 @@ public abstract class GameTest {
     protected GameTest() {
         Contexts.sharedInstance = contexts;
         AppServices.popupService = new PopupService();
+        AppServices.configService = new ConfigService();
         AppServices.userDataService = new UserDataService();
         AppServices.themeService = new ThemeService();
         AppServices.adService = new AdService();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Entitas;
 using Xunit;
 
@@ -80,6 +81,17 @@ public class SystemTests : GameTest, IInputActionLinkListener, ICooldownListener
         Program.Run("wait 10");
         Assert.Equal("10 9 8 7 6 5 4 3 2 1 0 ", _heard);
         Assert.False(contexts.gameState.isBlockShuffleBoost);
+    }
+
+    [Fact]
+    public void ShuffleFillsABoardWiderThanHigh() {
+        AppServices.configService.gameConfig.boardHeight = 4;
+        for (int x = 0; x < 5; x++) {
+            piece(x, 4).Destroy();
+        }
+        contexts.command.CreateEntity().isBoostShuffle = true;
+        Program.Run("wait 0.6");
+        Assert.Equal(20, Enumerable.Range(0, 20).Count(i => piece(i % 5, i / 5) != null));
     }
 
     [Fact]
