@@ -64,7 +64,7 @@ public static class Program {
             case "tap2": contexts.inputAction.CreateEntity().AddLink((int)numbers[0], (int)numbers[1]); break;
             case "resolve0": contexts.inputAction.CreateEntity().isResolveBoard = true; break;
             case "start0": contexts.inputAction.CreateEntity().isStartRound = true; break;
-            case "resume0": contexts.inputAction.CreateEntity().isResumeGame = true; break;
+            case "resume0": contexts.inputAction.CreateResumeGame(); break;
             case "xp1": contexts.gameState.ReplaceTotalXpEvents((int)numbers[0]); break;
             case "wait1": seconds = numbers[0]; break;
             case "shuffle0": button.boostButton.onClick.Invoke(); break;
