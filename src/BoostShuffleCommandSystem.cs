@@ -71,7 +71,7 @@ public sealed class BoostShuffleCommandSystem : ReactiveSystem<CommandEntity> {
             .ToArray();
         int boardWidth = configService.gameConfig.boardWidth;
         int boardHeight = configService.gameConfig.boardHeight;
-        var gidx1 = allClusters.First().ToArray();
+        var largestCluster = allClusters.First().ToArray();
         var possiblePositions = new List<Vector2Int>();
         for (int i = 0; i < pieces.Count; i++) {
             possiblePositions.Add(new Vector2Int(
@@ -81,13 +81,13 @@ public sealed class BoostShuffleCommandSystem : ReactiveSystem<CommandEntity> {
 
         // Side of the square block; 7 pieces give ceil(sqrt 7) = 3, a 3x3 area starting one cell
         // left and up of the centre.
-        int cSize = (int)Math.Ceiling(Math.Sqrt(gidx1.Length));
+        int cSize = (int)Math.Ceiling(Math.Sqrt(largestCluster.Length));
         var startingPosition = new Vector2Int(
             boardWidth / 2 - cSize / 2,
             boardHeight / 2 - cSize / 2);
 
-        for (int i = 0; i < gidx1.Count(); i++) {
-            var p = gidx1[i];
+        for (int i = 0; i < largestCluster.Count(); i++) {
+            var p = largestCluster[i];
             int x = i % cSize + startingPosition.x;
             int y = i / cSize + startingPosition.y;
             p.AddPositionX(x);
@@ -109,8 +109,7 @@ public sealed class BoostShuffleCommandSystem : ReactiveSystem<CommandEntity> {
             .OrderByDescending(g => g.Key)
             .ToArray();
         for (int j = 0; j < allClusters.Length; j++) {
-            var clusters = allClusters[j];
-            foreach (var p in clusters) {
+            foreach (var p in allClusters[j]) {
                 var newPosition = possiblePositions.First();
                 p.AddPositionX(newPosition.x);
                 p.AddPositionY(newPosition.y);
