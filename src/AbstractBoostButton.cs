@@ -179,11 +179,11 @@ public abstract class AbstractBoostButton : MonoBehaviour,
             DOTween.To(() => lockImage.color, c => lockImage.color = c, Color.clear, duration).Play();
             // Both values start from the icon's current colour; the icon is made transparent and
             // then faded back to its own colour, taking twice as long as the lock fade.
-            var originalLockColor = icon.color;
             var originalIconColor = icon.color;
-            originalIconColor.a = 0;
-            icon.color = originalIconColor;
-            DOTween.To(() => icon.color, c => icon.color = c, originalLockColor, duration * 2).OnComplete(() => {
+            var transparentIconColor = icon.color;
+            transparentIconColor.a = 0;
+            icon.color = transparentIconColor;
+            DOTween.To(() => icon.color, c => icon.color = c, originalIconColor, duration * 2).OnComplete(() => {
                 lockImage.gameObject.SetActive(false);
                 onBoostReady();
             }).Play();

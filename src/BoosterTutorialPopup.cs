@@ -103,9 +103,9 @@ public class BoosterTutorialPopup : AbstractPopup {
     public void SetBoosterTutorial(BoostType booster) {
         // Find returns null when no entry matches the booster type, and the next line then throws;
         // every BoostType shown here needs an entry.
-        var BTViewData = boostTutorialViewData.Find(d => d.type == booster);
-        boosterExplanationTextView.text = BTViewData.explanation;
-        boosterIcon.sprite = BTViewData.icon;
-        boosterVideoPlayer.clip = BTViewData.clip;
+        var viewData = boostTutorialViewData.Find(d => d.type == booster);
+        boosterExplanationTextView.text = viewData.explanation;
+        boosterIcon.sprite = viewData.icon;
+        boosterVideoPlayer.clip = viewData.clip;
     }
 }
