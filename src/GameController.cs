@@ -1,7 +1,7 @@
 using Entitas;
 using UnityEngine;
 
-// The start: builds the systems, sets the first game state and fills the board.
+// Builds the systems, sets the first game state and fills the board.
 public class GameController : MonoBehaviour {
 
     Systems _systems;
